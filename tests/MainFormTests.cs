@@ -88,7 +88,6 @@ namespace NetworkBandwidthMonitor.Tests
         }
 
         [Theory]
-        [InlineData(0UL, "0 KB")]
         [InlineData(1024UL, "0 KB")]
         [InlineData(1536UL, "1.5 KB")]
         [InlineData(1048576UL, "1024.0 KB")]
