@@ -96,7 +96,10 @@ namespace NetworkBandwidthMonitor
             else
             {
                 // Clearing the items drops the current selection until the saved name is matched
-                // again. If no match is found, the timer stops updating.
+                // again. If no match is found, the timer stops updating. A DataSource bound by
+                // Button1_Click is released first; that resets DisplayMember, so it is set again.
+                this.NICComboBox.DataSource = null;
+                this.NICComboBox.DisplayMember = "Name";
                 this.NICComboBox.Items.Clear();
                 foreach (NetworkInterface ni in this.NetworkBW.GetNetInteface())
                 {
@@ -394,7 +397,7 @@ namespace NetworkBandwidthMonitor
 
         private void ReadSelectedIpAddress()
         {
-            if (this.NICComboBox.SelectedIndex > -1)
+            if (this.NICComboBox.SelectedIndex > -1 && ((NetworkInterface)this.NICComboBox.SelectedItem).GetIPProperties().UnicastAddresses.Count > 0)
             {
                 var selected_ip_address = ((NetworkInterface)this.NICComboBox.SelectedItem).GetIPProperties().UnicastAddresses[0].Address.ToString();
             }

@@ -144,6 +144,22 @@ namespace NetworkBandwidthMonitor.Tests
             }
         }
 
+        // Raises the address change on another thread, as NetworkChange does, and returns what reached that thread.
+        private static Exception ChangeAddressFromAnotherThread(mainForm form)
+        {
+            Exception thrown = null;
+            var handler = typeof(mainForm).GetMethod("OnNetworkAddrChanged_Event", BindingFlags.NonPublic | BindingFlags.Instance);
+            var network = new Thread(() =>
+            {
+                try { handler.Invoke(form, new object[] { null, EventArgs.Empty }); }
+                catch (TargetInvocationException e) { thrown = e.InnerException; }
+            });
+            network.Start();
+            Pump(5000, () => !network.IsAlive);
+            Assert.False(network.IsAlive);
+            return thrown;
+        }
+
         [Fact]
         public void AddressChangeFromAnotherThreadReloadsTheListOnTheUiThread()
         {
@@ -153,16 +169,19 @@ namespace NetworkBandwidthMonitor.Tests
                 form.NICComboBox.Items.Clear();
                 Thread selectedOn = null;
                 form.NICComboBox.SelectedIndexChanged += (sender, e) => selectedOn = Thread.CurrentThread;
-                var handler = typeof(mainForm).GetMethod("OnNetworkAddrChanged_Event", BindingFlags.NonPublic | BindingFlags.Instance);
 
-                var network = new Thread(() => handler.Invoke(form, new object[] { null, EventArgs.Empty }));
-                network.Start();
-                Pump(5000, () => !network.IsAlive);
-
-                Assert.False(network.IsAlive);
+                Assert.Null(ChangeAddressFromAnotherThread(form));
                 Assert.Equal(new NetworkBandwidth().GetNetInteface().Select(n => n.Name), Names(form));
                 Assert.Equal(adapter.Name, ((NetworkInterface)form.NICComboBox.SelectedItem).Name);
                 Assert.Same(Thread.CurrentThread, selectedOn);
+            }
+
+            // A selected adapter without an address, as after a disconnect, does not break the change.
+            var bare = new NetworkBandwidth().GetNetInteface().First(n => n.GetIPProperties().UnicastAddresses.Count == 0);
+            using (var form = Open(bare.Name))
+            {
+                Assert.Null(ChangeAddressFromAnotherThread(form));
+                Assert.Equal(bare.Name, ((NetworkInterface)form.NICComboBox.SelectedItem).Name);
             }
         }
 
