@@ -18,7 +18,7 @@ namespace NetworkBandwidthMonitor.Tests
     {
         private static readonly NetworkInterfaceType[] ShownTypes = { NetworkInterfaceType.Ethernet, NetworkInterfaceType.Ppp, NetworkInterfaceType.Wireless80211 };
 
-        // An adapter that the list shows and that has an address, as ReadSelectedIpAddress needs.
+        // An adapter that the list shows and that has an address.
         private static NetworkInterface Adapter()
         {
             return new NetworkBandwidth().GetNetInteface().First(n => n.GetIPProperties().UnicastAddresses.Count > 0);
