@@ -18,9 +18,8 @@ namespace NetworkBandwidthMonitor
             // The adapters are re-queried on every call, so the list reflects adapters added or
             // removed since the last change event.
             this.Adapters = NetworkInterface.GetAllNetworkInterfaces();
-            // Despite its name, this array holds the interface types that are kept. Only Ethernet,
-            // PPP and Wi-Fi adapters are returned.
-            NetworkInterfaceType[] bannedNetTypes = { NetworkInterfaceType.Ethernet, NetworkInterfaceType.Ppp, NetworkInterfaceType.Wireless80211 };
+            // Only Ethernet, PPP and Wi-Fi adapters are returned.
+            NetworkInterfaceType[] allowedNetTypes = { NetworkInterfaceType.Ethernet, NetworkInterfaceType.Ppp, NetworkInterfaceType.Wireless80211 };
 
 
             //create empty list
@@ -30,7 +29,7 @@ namespace NetworkBandwidthMonitor
             foreach (NetworkInterface adapt in this.Adapters)
             {
                 //check its type against allowed types
-                if (inArrayNetType(bannedNetTypes, adapt.NetworkInterfaceType))
+                if (inArrayNetType(allowedNetTypes, adapt.NetworkInterfaceType))
                 {
                     // The list keeps the order of GetAllNetworkInterfaces, and it is empty when no
                     // adapter matches.

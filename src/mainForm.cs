@@ -154,8 +154,8 @@ namespace NetworkBandwidthMonitor
         {
             const UInt64 KB = 1024;
             const UInt64 MB = KB*KB;
-            const UInt64 Gb = KB*KB*KB;
-            const UInt64 Tb = KB*KB*KB*KB;
+            const UInt64 GB = KB*KB*KB;
+            const UInt64 TB = KB*KB*KB*KB;
 
             string strR;
             strR = "0 KB";
@@ -166,11 +166,11 @@ namespace NetworkBandwidthMonitor
             {
                 strR = 0 + " KB";
             }
-            else if (bytes > Tb)
+            else if (bytes > TB)
             {
                 strR = ((double)bytes / KB / KB / KB / KB).ToString("0.0") + " TB" ;
             }
-            else if (bytes > Gb)
+            else if (bytes > GB)
             {
                 strR = ((double)bytes / KB / KB / KB).ToString("0.0") + " GB" ;
             }
@@ -188,8 +188,8 @@ namespace NetworkBandwidthMonitor
         {
             const UInt64 KB = 1024;
             const UInt64 MB = KB*KB;
-            const UInt64 Gb = KB*KB*KB;
-            const UInt64 Tb = KB*KB*KB*KB;
+            const UInt64 GB = KB*KB*KB;
+            const UInt64 TB = KB*KB*KB*KB;
 
             string strR;
             strR = "0 KB";
@@ -201,12 +201,12 @@ namespace NetworkBandwidthMonitor
                 strR = 0 + " KB";
                 UploadLabel.ForeColor = System.Drawing.SystemColors.GrayText;
             }
-            else if (bytes > Tb)
+            else if (bytes > TB)
             {
                 UploadLabel.ForeColor = System.Drawing.Color.Red;
                 strR = ((double)bytes / KB / KB / KB / KB).ToString("0.0") + " TB";
             }
-            else if (bytes > Gb)
+            else if (bytes > GB)
             {
                 UploadLabel.ForeColor = System.Drawing.Color.Red;
                 strR = ((double)bytes / KB / KB / KB).ToString("0.0") + " GB";
@@ -228,8 +228,8 @@ namespace NetworkBandwidthMonitor
             this.TopMost = true;
             const UInt64 KB = 1024;
             const ulong MB = KB*KB;
-            const UInt64 Gb = KB*KB*KB;
-            const UInt64 Tb = KB*KB*KB*KB;
+            const UInt64 GB = KB*KB*KB;
+            const UInt64 TB = KB*KB*KB*KB;
 
             string strR;
             strR = "0 KB";
@@ -239,12 +239,12 @@ namespace NetworkBandwidthMonitor
                 strR = 0 + " KB";
                 DownloadLabel.ForeColor = Color.FromArgb(50, 50, 50);
             }
-            else if (bytes > Tb)
+            else if (bytes > TB)
             {
                 DownloadLabel.ForeColor = Color.Red;
                 strR = ((double)bytes / KB / KB / KB / KB).ToString("0.0") + " TB" ;
             }
-            else if (bytes > Gb)
+            else if (bytes > GB)
             {
                 DownloadLabel.ForeColor = Color.Red;
                 strR = ((double)bytes / KB / KB / KB).ToString("0.0") + " GB";
@@ -264,9 +264,9 @@ namespace NetworkBandwidthMonitor
         }
 
         private ulong Sent;
-        private StaticLocalInitFlag Sent1 = new StaticLocalInitFlag();
+        private StaticLocalInitFlag SentInit = new StaticLocalInitFlag();
         private ulong Received;
-        private StaticLocalInitFlag Received1 = new StaticLocalInitFlag();
+        private StaticLocalInitFlag ReceivedInit = new StaticLocalInitFlag();
 
         private void BandwidthPerSec()
         {
@@ -274,44 +274,44 @@ namespace NetworkBandwidthMonitor
             try
             {
                 var stats = ((NetworkInterface)NICComboBox.SelectedItem).GetIPv4Statistics();
-                global::System.Threading.Monitor.Enter(Sent1);
+                global::System.Threading.Monitor.Enter(SentInit);
                 try
                 {
                     // Sent and Received are seeded once from the first sample. The state goes 0 to
                     // 2 while seeding and 1 afterwards, so later ticks skip this block, and
                     // finding state 2 again throws IncompleteInitialization.
-                    if (Sent1.State == 0)
+                    if (SentInit.State == 0)
                     {
-                        Sent1.State = 2;
+                        SentInit.State = 2;
                         Sent = (ulong)Conversion.Val(stats.BytesSent);
                     }
-                    else if (Sent1.State == 2)
+                    else if (SentInit.State == 2)
                     {
                         throw new IncompleteInitialization();
                     }
                 }
                 finally
                 {
-                    Sent1.State = 1;
-                    global::System.Threading.Monitor.Exit(Sent1);
+                    SentInit.State = 1;
+                    global::System.Threading.Monitor.Exit(SentInit);
                 }
-                global::System.Threading.Monitor.Enter(Received1);
+                global::System.Threading.Monitor.Enter(ReceivedInit);
                 try
                 {
-                    if (Received1.State == 0)
+                    if (ReceivedInit.State == 0)
                     {
-                        Received1.State = 2;
+                        ReceivedInit.State = 2;
                         Received = (ulong)Conversion.Val(stats.BytesReceived);
                     }
-                    else if (Received1.State == 2)
+                    else if (ReceivedInit.State == 2)
                     {
                         throw new IncompleteInitialization();
                     }
                 }
                 finally
                 {
-                    Received1.State = 1;
-                    global::System.Threading.Monitor.Exit(Received1);
+                    ReceivedInit.State = 1;
+                    global::System.Threading.Monitor.Exit(ReceivedInit);
                 }
 
                 // Rates are shown only from the second tick after an adapter is chosen, because
@@ -320,17 +320,17 @@ namespace NetworkBandwidthMonitor
                 // 5,000,000 followed by 5,204,800 gives 204,800, which displays as "200.0 KB/s".
                 if (InitNicStats)
                 {
-                    decimal us1, ds1;
+                    decimal sentPerSec, receivedPerSec;
                     // The subtraction is done in decimal so that a counter lower than the stored
                     // value gives a negative result. It is clamped to 0 below rather than wrapping
                     // around as ulong.
-                    us1 = decimal.Subtract(stats.BytesSent, new decimal(Sent));
-                    ds1 = decimal.Subtract(stats.BytesReceived, new decimal(Received));
+                    sentPerSec = decimal.Subtract(stats.BytesSent, new decimal(Sent));
+                    receivedPerSec = decimal.Subtract(stats.BytesReceived, new decimal(Received));
 
                     // Negative differences show as "0 KB/s". Each converter also sets its label's
                     // colour as a side effect.
-                    this.UploadLabel.Text = BytesConverterUP(Convert.ToUInt64(decimal.Compare(us1, 0) < 0 ? 0 : us1)) + "/s";
-                    this.DownloadLabel.Text = BytesConverterDown(Convert.ToUInt64(decimal.Compare(ds1, 0) < 0 ? 0 : ds1)) + "/s";
+                    this.UploadLabel.Text = BytesConverterUP(Convert.ToUInt64(decimal.Compare(sentPerSec, 0) < 0 ? 0 : sentPerSec)) + "/s";
+                    this.DownloadLabel.Text = BytesConverterDown(Convert.ToUInt64(decimal.Compare(receivedPerSec, 0) < 0 ? 0 : receivedPerSec)) + "/s";
 
                 }
 
