@@ -24,16 +24,12 @@ namespace NetworkBandwidthMonitor.My {
         public static MySettings Default {
             get {
                 if ((addedHandler == false)) {
-                    object objectValue = global::System.Runtime.CompilerServices.RuntimeHelpers.GetObjectValue(addedHandlerLockObject);
-                    global::Microsoft.VisualBasic.CompilerServices.ObjectFlowControl.CheckForSyncLockOnValueType(objectValue);
-                    System.Threading.Monitor.Enter(objectValue);
-                    try {
+                    lock (addedHandlerLockObject) {
                         if ((addedHandler == false)) {
                             global::NetworkBandwidthMonitor.My.MyProject.Application.Shutdown += AutoSaveSettings;
                             addedHandler = true;
                         }
                     }
-                    finally { System.Threading.Monitor.Exit(objectValue); }
                 }
                 return defaultInstance;
             }
