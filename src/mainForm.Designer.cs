@@ -297,8 +297,7 @@ namespace NetworkBandwidthMonitor
             this.Controls.Add(this.NICComboBox);
             this.ForeColor = System.Drawing.SystemColors.ControlText;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            var _with1 = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
-            this.Location = new System.Drawing.Point(0, _with1.Height - 64);
+            this.Location = new System.Drawing.Point(0, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 64);
             this.MaximizeBox = false;
             this.MaximumSize = new System.Drawing.Size(9999, 9999);
             this.MinimizeBox = false;

@@ -62,7 +62,6 @@ namespace NetworkBandwidthMonitor
             catch (global::System.Exception exc)
             {
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(exc);
-                var ex = exc;
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
         }
@@ -83,15 +82,13 @@ namespace NetworkBandwidthMonitor
         private void LoadNicComboBox()
         {
             this.Adapters = NetworkInterface.GetAllNetworkInterfaces();
-            NetworkInterfaceType[] bannedNetTypes = { NetworkInterfaceType.Ethernet, NetworkInterfaceType.Ppp, NetworkInterfaceType.Wireless80211 };
 
             // the following code gets all the nic availble on the machine and add
             // it to the combobox, we then match the last nic selected by the user
             // if found, we stored it into the combobox
             if (this.NICComboBox.InvokeRequired)
             {
-                FuncCallback @delegate = new FuncCallback(this.LoadNicComboBoxCallback);
-                this.Invoke(@delegate, new object[] { null, null});
+                this.Invoke(new FuncCallback(this.LoadNicComboBoxCallback), new object[] { null, null});
             }
             else
             {
@@ -133,9 +130,6 @@ namespace NetworkBandwidthMonitor
             if (NICComboBox.SelectedIndex > -1)
             {
                 this.CurrentNetworkInterface = (NetworkInterface)NICComboBox.SelectedItem;
-
-                var nic = CurrentNetworkInterface.GetIPProperties();
-                var ips = nic.UnicastAddresses;
 
                 // The name is persisted through MySettings, which saves on shutdown when
                 // SaveMySettingsOnExit is set.
@@ -182,7 +176,7 @@ namespace NetworkBandwidthMonitor
             {
                 strR = ((double)bytes / KB).ToString("0.0") + " KB";
             }
-            return strR.ToString();
+            return strR;
         }
         public string BytesConverterUP(UInt64 bytes)
         {
@@ -220,7 +214,7 @@ namespace NetworkBandwidthMonitor
             {
                 strR = ((double)bytes / KB).ToString("0.0") + " KB";
             }
-            return strR.ToString();
+            return strR;
         }
         public string BytesConverterDown(UInt64 bytes)
         {
@@ -260,7 +254,7 @@ namespace NetworkBandwidthMonitor
                 DownloadLabel.ForeColor = Color.FromArgb(10, 84, 222);
                 strR = ((double)bytes / KB).ToString("0.0") + " KB";
             }
-            return strR.ToString();
+            return strR;
         }
 
         private ulong Sent;
@@ -351,7 +345,6 @@ namespace NetworkBandwidthMonitor
             catch (global::System.Exception exc)
             {
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(exc);
-                var ex = exc;
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
         }
